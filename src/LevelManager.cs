@@ -17,7 +17,7 @@ public class LevelManager : MonoBehaviour
 	public GameObject completepanel;
 	public GameObject failpanel;
 	public static bool checkgui;
-	public static float volumelevel;
+	public static float volumelevel = 1;
 	public GameObject helicoptergenerator;
 	public GameObject enemycargenerator;
 	public Text totalkilled;
@@ -125,6 +125,8 @@ public class LevelManager : MonoBehaviour
 	
 	public static void setpanelsetting(dfPanel obj , bool value)
 	{
+		obj.ZOrder=10;
+		obj.IsVisible=obj.IsInteractive=value;
 	}
 	
 	public void checkstatus()
