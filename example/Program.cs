@@ -79,6 +79,7 @@ static void Show()
 				dfControl d => $", visible {d.IsVisible}, interactive {d.IsInteractive}",
 				dfCoverflow f => $", selected {f.selectedIndex}",
 				AudioSource a => $", playing {a.isPlaying}, volume {a.volume}",
+				ParticleSystem p => $", playing {p.isPlaying}",
 				_ => "",
 			};
 		Console.WriteLine(text);
