@@ -21,15 +21,14 @@ while (!Application.quit && (line = Console.ReadLine()) != null)
 					Application.Frame();
 				break;
 			case "press":
+			case "hold":
 				var key = Enum.Parse<KeyCode>(words[1]);
 				Input.held.Add(key);
 				Input.down.Add(key);
+				if (words[0] == "hold")
+					break;
 				Application.Frame();
 				Input.held.Remove(key);
-				break;
-			case "hold":
-				Input.held.Add(Enum.Parse<KeyCode>(words[1]));
-				Input.down.Add(Enum.Parse<KeyCode>(words[1]));
 				break;
 			case "release":
 				Input.held.Remove(Enum.Parse<KeyCode>(words[1]));
