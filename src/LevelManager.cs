@@ -104,10 +104,11 @@ public class LevelManager : MonoBehaviour
 		completepanel.SetActive(true);
 		failpanel.SetActive(false);
 
-		// Incremented before saving so "levelunlocked" stores the next level. Counters are zeroed
-		// only after that.
-		currentlevel++;
-		PlayerPrefs.SetInt("levelunlocked",currentlevel);
+		// Incremented, up to the last level, before saving so "levelunlocked" stores the next level
+		// unless a later one is saved. Counters are zeroed only after that.
+		if(currentlevel<trooptolevelpass.Length)
+			currentlevel++;
+		PlayerPrefs.SetInt("levelunlocked",Mathf.Max(currentlevel,PlayerPrefs.GetInt("levelunlocked")));
 		resetvalues();
 		AdsManager.SharedObject().ShowAdmobInterstitial();
 		Time.timeScale=0;
@@ -131,8 +132,7 @@ public class LevelManager : MonoBehaviour
 	
 	public void checkstatus()
 	{
-		// Runs every frame. After a pass, currentlevel has already advanced and the counters are
-		// zero, so this does not fire again.
+		// Runs every frame. After a pass the counters are zero, so this does not fire again.
 		if(troopskilled>=trooptolevelpass[currentlevel-1] && vehicledestroyed>=vehicletolevelpass[currentlevel-1] && helicopterdestroyed>=helicoptertolevelpass[currentlevel-1])
 		{
 			levelcompleted();
@@ -255,9 +255,9 @@ public class LevelManager : MonoBehaviour
 		buttonsound.Play();
 		Time.timeScale = 1;
 		ingameguiscript.isrocketenable = false;
-		// currentlevel was already raised by levelcompleted. Statics survive the reload, so the
-		// reloaded scene uses the next level's targets.
-		PlayerPrefs.SetInt("levelunlocked",currentlevel);
+		// currentlevel was already raised by levelcompleted, unless it was the last. Statics survive
+		// the reload, so the reloaded scene uses the next level's targets.
+		PlayerPrefs.SetInt("levelunlocked",Mathf.Max(currentlevel,PlayerPrefs.GetInt("levelunlocked")));
 		Application.LoadLevel(Application.loadedLevel);
 	}
 	

@@ -8,7 +8,6 @@ public class mainmenugui : MonoBehaviour {
 	public AudioSource buttonsound;
 	void Start ()
 	{
-		PlayerPrefs.DeleteAll();		
 	}
 	
 	/// <summary>

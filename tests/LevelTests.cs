@@ -37,6 +37,10 @@ public class LevelTests : Game
 		Assert.Equal("Enemy : 2/18", Text("enemies"));
 		Assert.Equal("Vehicle : 1/3", Text("vehicles"));
 		Assert.Equal("Helli : 0/1", Text("helicopters"));
+		LevelManager.currentlevel = 10;
+		Get<LevelManager>().levelcompleted();
+		Frames(1);
+		Assert.Equal("Enemy : 0/30", Text("enemies"));
 	}
 
 	[Fact]
@@ -157,6 +161,7 @@ public class LevelTests : Game
 	[Fact]
 	public void HomeNextAndRestart()
 	{
+		PlayerPrefs.SetInt("levelunlocked", 8);
 		Scenes.Start(1);
 		LevelManager.troopskilled = 5;
 		Frames(1);
@@ -164,6 +169,7 @@ public class LevelTests : Game
 		Get<LevelManager>().onNextClick();
 		Frames(2);
 		Assert.Equal("Enemy : 0/8", Text("enemies"));
+		Assert.Equal(8, PlayerPrefs.GetInt("levelunlocked"));
 		Assert.True(On("gatlinggun") && !ingameguiscript.isrocketenable);
 		LevelManager.troopskilled = 3;
 		ingameguiscript.isrocketenable = true;

@@ -14,7 +14,7 @@ public class MenuTests : Game
 		Assert.True(On("mainpanel") && On("play"));
 		Assert.False(On("levelselect") || On("quit") || Control("missionpanel").IsVisible);
 		Assert.True(Said("ad: banner") && Said("analytics: mainmenu"));
-		Assert.Equal("", PlayerPrefs.GetString("audio1"));
+		Assert.Equal("off", PlayerPrefs.GetString("audio1"));
 	}
 
 	[Fact]
@@ -69,7 +69,6 @@ public class MenuTests : Game
 		var levels = Get<dfCoverflow>();
 		var play = Named("play").GetComponent<dfButton>();
 		Assert.Equal(2, levels.selectedIndex);
-		PlayerPrefs.SetInt("levelunlocked", 3);
 		Frames(1);
 		Assert.True(On("play") && play.IsInteractive && !Lock("3").IsVisible);
 		levels.selectedIndex = 3;
@@ -79,7 +78,7 @@ public class MenuTests : Game
 		PlayerPrefs.DeleteAll();
 		levels.selectedIndex = 0;
 		Frames(1);
-		Assert.True(On("play"));
+		Assert.True(On("play") && play.IsInteractive && !Lock("1").IsVisible);
 	}
 
 	[Fact]
