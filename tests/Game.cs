@@ -14,7 +14,7 @@ public abstract class Game
 	protected Game()
 	{
 		Console.SetOut(output);
-		PlayerPrefs.DeleteAll();
+		PlayerPrefs.values.Clear();
 		Input.held.Clear();
 		Application.quit = false;
 		LevelManager.currentlevel = 1;

@@ -75,7 +75,7 @@ public class MenuTests : Game
 		Frames(1);
 		Assert.True(!On("play") && !play.IsInteractive && Lock("4").IsVisible);
 		Assert.Equal(Color.red, play.NormalBackgroundColor);
-		PlayerPrefs.DeleteAll();
+		PlayerPrefs.values.Clear();
 		levels.selectedIndex = 0;
 		Frames(1);
 		Assert.True(On("play") && play.IsInteractive && !Lock("1").IsVisible);
