@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// abc is 0 only while the main panel is up, and only then can Escape open the quit panel.
+/// menustate is 0 only while the main panel is up, and only then can Escape open the quit panel.
 /// </summary>
 public class aMainMenu : MonoBehaviour {
 	public dfCoverflow levelindex;
@@ -15,14 +15,14 @@ public class aMainMenu : MonoBehaviour {
 	
 	public dfPanel missionselectionpanel;
 	public AudioSource buttonsound;
-	public static int abc=0;
+	public static int menustate=0;
 	// Use this for initialization
 	void Start () {
 
 
 				AdsManager.SharedObject().ShowBanner();
-				// abc is static and survives scene loads, so it is reset on every menu start.
-				abc =0;
+				// menustate is static and survives scene loads, so it is reset on every menu start.
+				menustate =0;
 				mainpanel.SetActive(true);
 				
 				levelsel.SetActive(false);
@@ -48,14 +48,14 @@ public class aMainMenu : MonoBehaviour {
 		{
 			playbutton.SetActive(false);
 		}
-				if (Input.GetKeyDown (KeyCode.Escape) && abc == 0) {
+				if (Input.GetKeyDown (KeyCode.Escape) && menustate == 0) {
 
 						buttonsound.Play ();
 						mainpanel.SetActive (false);
 			panelsetting(missionselectionpanel,false);
 						levelsel.SetActive (false);
 						quit.SetActive (true);
-						abc = 1;
+						menustate = 1;
 						
 						// The interstitial is shown together with the quit panel.
 						AdsManager.SharedObject().ShowAdmobInterstitial();
@@ -70,7 +70,7 @@ public class aMainMenu : MonoBehaviour {
 		// Levels count from 1: carousel index 2 starts level 3.
 		LevelManager.currentlevel = levelindex.selectedIndex + 1;
 				Application.LoadLevel (1);
-		abc =1;
+		menustate =1;
 	}
 	public void OnOptionClick(){
 		buttonsound.Play ();
@@ -78,7 +78,7 @@ public class aMainMenu : MonoBehaviour {
 		panelsetting(missionselectionpanel,false);
 		levelsel.SetActive(false);
 		quit.SetActive(false);
-		abc =1;
+		menustate =1;
 	}
 	public void OnMissionClick(){
 		buttonsound.Play ();
@@ -86,7 +86,7 @@ public class aMainMenu : MonoBehaviour {
 		panelsetting(missionselectionpanel,true);
 		levelsel.SetActive(true);
 		quit.SetActive(false);
-		abc =1;
+		menustate =1;
 	}
 	public void OnQuitClick(){
 		buttonsound.Play ();
@@ -101,7 +101,7 @@ public class aMainMenu : MonoBehaviour {
 		panelsetting(missionselectionpanel,false);
 		levelsel.SetActive(false);
 		quit.SetActive(false);
-		abc =0;
+		menustate =0;
 	}
 	public void OnYesClick()
 	{	buttonsound.Play ();

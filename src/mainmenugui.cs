@@ -31,8 +31,8 @@ public class mainmenugui : MonoBehaviour {
 		{
 			mainpanel1.SetActive(true);
 			panelsetting(optionpanel,false);
-			// Going back to the main panel resets abc so Escape can open the quit panel again.
-			aMainMenu.abc = 0;
+			// Going back to the main panel resets menustate so Escape can open the quit panel again.
+			aMainMenu.menustate = 0;
 		}
 		if(control.name=="settings")
 		{
@@ -42,7 +42,7 @@ public class mainmenugui : MonoBehaviour {
 		if(control.name=="levelselectionback")
 		{	panelsetting(missionselectionpanel,false);
 			mainpanel1.SetActive(true);
-			aMainMenu.abc = 0;
+			aMainMenu.menustate = 0;
 		}
 		if(control.name=="moregames")
 		{

@@ -108,9 +108,9 @@ public class MenuTests : Game
 		Assert.True(!Control("missionpanel").IsVisible && On("mainpanel"));
 		gui.OnClick(Control("settings"), null);
 		Assert.True(Control("optionpanel").IsVisible && !On("mainpanel"));
-		aMainMenu.abc = 1;
+		aMainMenu.menustate = 1;
 		gui.OnClick(Control("optionback"), null);
-		Assert.True(!Control("optionpanel").IsVisible && On("mainpanel") && aMainMenu.abc == 0);
+		Assert.True(!Control("optionpanel").IsVisible && On("mainpanel") && aMainMenu.menustate == 0);
 		gui.OnClick(Control("moregames"), null);
 		gui.OnClick(Control("rateus"), null);
 		Assert.True(Said("developer?id=Example%20Studio"));
