@@ -40,7 +40,7 @@ public class LevelManager : MonoBehaviour
 	public static int[] trooptolevelpass = {5,8,12,15,18,18,20,25,30,30};
 	public static int[] vehicletolevelpass = {0,0,1,2,3,4,5,5,5,5};
 	public static int[] helicoptertolevelpass = {0,0,0,0,1,1,1,2,3,4};
-	static float t = 0.0f;
+	static float gameovertime = 0.0f;
 	static bool gameover;
 
 
@@ -67,7 +67,7 @@ public class LevelManager : MonoBehaviour
 			audio.volume = 1;
 		}
 		Time.timeScale=1;
-		t = 0.0f;
+		gameovertime = 0.0f;
 		gameover = false;
 		Time.timeScale = 1;
 		resetvalues();
@@ -198,12 +198,12 @@ public class LevelManager : MonoBehaviour
 		vehickil.text = "Vehicle : "+vehicledestroyed.ToString()+"/"+vehicletolevelpass[currentlevel-1].ToString();
 		helikill.text = "Helli : "+helicopterdestroyed.ToString()+"/"+helicoptertolevelpass[currentlevel-1].ToString();
 
-		// t counts scaled time, which does not grow while timeScale is 0. This keeps the game
-		// frozen once a second has passed after it ends.
+		// gameovertime counts scaled time, which does not grow while timeScale is 0. This keeps the
+		// game frozen once a second has passed after it ends.
 		if(gameover)
 		{
-			t += Time.deltaTime;
-			if(t > 1.0F)
+			gameovertime += Time.deltaTime;
+			if(gameovertime > 1.0F)
 			{
 				Time.timeScale = 0;
 			}
